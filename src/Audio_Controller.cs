@@ -1,0 +1,7 @@
+using UnityEngine;
+//Level_01
+public class Audio_Controller : MonoBehaviour {
+
+	public bool isWalking;
+
+}

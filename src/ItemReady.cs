@@ -1,0 +1,7 @@
+using UnityEngine;
+//Level_Night
+public class ItemReady : MonoBehaviour {
+
+	public bool isNight;
+
+}
