@@ -30,7 +30,7 @@ namespace UnityEngine
             Time.deltaTime = seconds;
             time += seconds;
             foreach (var c in Components().Where(c => !c.awoken))
-                if (c.gameObject.Active) { c.awoken = true; Call(c, "Awake"); }
+                if (c.gameObject.Active) Awake(c);
             foreach (var c in Components().Where(c => c.awoken && !c.started))
                 if (c.gameObject.Active && Enabled(c)) { c.started = true; Call(c, "Start"); }
             foreach (var c in Components().Where(c => c.started))
@@ -44,6 +44,12 @@ namespace UnityEngine
         static Component[] Components() => objects.SelectMany(o => o.components).ToArray();
 
         static bool Enabled(Component c) => !(c is Behaviour b) || b.enabled;
+
+        internal static void Awake(Component c)
+        {
+            c.awoken = true;
+            Call(c, "Awake");
+        }
 
         internal static void Call(Component c, string method, params object[] args)
         {
@@ -88,10 +94,7 @@ namespace UnityEngine
             clone.transform.position = position;
             clone.transform.rotation = rotation;
             foreach (var c in clone.components.ToArray())
-            {
-                c.awoken = true;
-                Engine.Call(c, "Awake");
-            }
+                Engine.Awake(c);
             return clone as T;
         }
 
