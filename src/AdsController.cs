@@ -12,6 +12,7 @@ public class AdsController : MonoBehaviour
 
     int coins;
     int infiniteCoins;
+    bool coinInserted;
     Animator anim;
     AudioSource audioSource;
 
@@ -69,10 +70,17 @@ public class AdsController : MonoBehaviour
         // Read again so a flag stored since Awake still counts.
         infiniteCoins = PlayerPrefs.GetInt("InfiniteCoins");
 
-        if (coins > 0 || infiniteCoins > 0)
+        // One coin a game: taps while the scene is loading take no more.
+        if (coinInserted == false && (coins > 0 || infiniteCoins > 0))
         {
-            coins--;
-            PlayerPrefs.SetInt("Coins", coins);
+            coinInserted = true;
+            // With infinite coins no coin is spent.
+            if (infiniteCoins == 0)
+            {
+                coins--;
+                PlayerPrefs.SetInt("Coins", coins);
+                coinText.text = "Coins: " + coins.ToString();
+            }
             anim.SetTrigger("Play");
             audioSource.clip = startEffect;
             audioSource.loop = false;

@@ -30,7 +30,7 @@ public class Puerta : MonoBehaviour {
 	public void ComenzarAnimacion()
 	{
 		// Either closed state opens the door. Only standard doors change doorMaster.openDoors, by
-		// +1 on open and -1 on close.
+		// +1 on open and -1 on close or slam.
 		if (abrirV == 1 || abrirV == 2)
 		{
 			abrirV = 0;
@@ -58,12 +58,16 @@ public class Puerta : MonoBehaviour {
 
     public void Portazo ()
     {
-        // Slams only an open door; ComenzarAnimacion reopens a slammed door.
+        // Slams only an open door, which then counts as closed; ComenzarAnimacion reopens a slammed door.
         if (abrirV == 0)
         {
             abrirV = 2;
             GetComponent<AudioSource>().clip = portazo;
             GetComponent<AudioSource>().Play();
+            if (puertaStandar == true)
+            {
+                doorMaster.openDoors = doorMaster.openDoors - 1;
+            }
         }
     }
 

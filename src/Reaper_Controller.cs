@@ -54,16 +54,16 @@ public class Reaper_Controller : MonoBehaviour {
         {
 			nav.SetDestination (player.position);
 
-            // isRunning is never set in this class. While it is false, a new coroutine starts on
-            // every frame the player is in range. The first one to reach SetActive(false) ends the
-            // rest, since deactivating the object stops its coroutines.
+            // isRunning is set with the first coroutine, so a reaper starts only one while it chases.
             if (isRunning == false && scaryTime == false)
             {
+                isRunning = true;
                 StartCoroutine(Tiempo());
             }
 
             else if (isRunning == false && scaryTime == true)
             {
+                isRunning = true;
                 StartCoroutine(ScarTime());
             }
 

@@ -17,10 +17,13 @@ public class CoinScreenAndStoreTests : GameTest
         ads.ShowRewardedAd();
         Assert.Equal("Coins: 1", ads.coinText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Coins"));
+        ads.ShowRewardedAd();
 
+        // A second tap while the scene loads takes no second coin.
+        ads.InsertCoin();
         ads.InsertCoin();
         var audio = ads.GetComponent<AudioSource>();
-        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Coins"));
         Assert.True(ads.GetComponent<Animator>().GetBool("Play"));
         Assert.True(audio.isPlaying && audio.clip == ads.startEffect && !audio.loop);
         Host.Play(2.5f);
@@ -41,6 +44,7 @@ public class CoinScreenAndStoreTests : GameTest
 
         PlayerPrefs.SetInt("InfiniteCoins", 1);
         ads.InsertCoin();
+        Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
         Host.Play(3);
         Assert.Equal("Main", Scene);
     }

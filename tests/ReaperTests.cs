@@ -64,7 +64,11 @@ public class ReaperTests : GameTest
         Assert.True(lantern.activeSelf);
         Host.Play(0.5f);
         Assert.False(lantern.activeSelf || controller.candelT.activeSelf);
-        Host.Play(1);
+        // The reaper's one coroutine plays the lantern sound once, so an item's sound keeps playing.
+        level.FoundItem();
+        Host.Play(0.5f);
+        Assert.Same(level.foundItemAudio, level.GetComponent<AudioSource>().clip);
+        Host.Play(0.5f);
         Assert.True(lantern.activeSelf);
         Assert.False(reaper.activeSelf || level.gameOver.activeSelf);
     }

@@ -42,6 +42,7 @@ public class SceneryTests : GameTest
         door.Portazo();
         Assert.Equal(2, door.abrirV);
         Assert.Same(door.portazo, audio.clip);
+        Assert.Equal(0, master.openDoors);
         door.ComenzarAnimacion();
         Assert.Equal(0, door.abrirV);
     }
