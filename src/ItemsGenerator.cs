@@ -19,203 +19,203 @@ public class ItemsGenerator : MonoBehaviour {
     public Transform[] flyItems_Spawners;
 
     /// <summary>
-    /// Always spawns exactly five items, because each of i..i4 selects exactly one of the three
-    /// category blocks. Running in Awake places them before Start runs on objects loaded with the
-    /// scene.
+    /// Always spawns exactly five items, because each of typeItem0..typeItem4 selects exactly one of
+    /// the three category blocks. Running in Awake places them before Start runs on objects loaded
+    /// with the scene.
     /// </summary>
     void Awake()
     {
-        int i;
-        int i1;
-        int i2;
-        int i3;
-        int i4;
+        int typeItem0;
+        int typeItem1;
+        int typeItem2;
+        int typeItem3;
+        int typeItem4;
 
         // Random.Range with int arguments excludes the maximum, so each draw is 0 (small), 1 (big)
         // or 2 (flying).
-        i = Random.Range(0, 3);
-        i1 = Random.Range(0, 3);
-        i2 = Random.Range(0, 3);
-        i3 = Random.Range(0, 3);
-        i4 = Random.Range(0, 3);
+        typeItem0 = Random.Range(0, 3);
+        typeItem1 = Random.Range(0, 3);
+        typeItem2 = Random.Range(0, 3);
+        typeItem3 = Random.Range(0, 3);
+        typeItem4 = Random.Range(0, 3);
 
-        Debug.Log(i);
-        Debug.Log(i1);
-        Debug.Log(i2);
-        Debug.Log(i3);
-        Debug.Log(i4);
+        Debug.Log(typeItem0);
+        Debug.Log(typeItem1);
+        Debug.Log(typeItem2);
+        Debug.Log(typeItem3);
+        Debug.Log(typeItem4);
 
-        if (i == 0)
+        if (typeItem0 == 0)
         {
-            int r;
-            int r1;
+            int item;
+            int spawn;
 
             // Prefab and spawner are drawn independently and nothing is removed after a draw, so
             // the same prefab or spawner can come up for more than one of the five items.
-            r = Random.Range(0, smallItems.Length);
-            r1 = Random.Range(0, smallItems_Spawners.Length);
+            item = Random.Range(0, smallItems.Length);
+            spawn = Random.Range(0, smallItems_Spawners.Length);
 
             // Small items keep the prefab's own rotation; big and flying items take the spawner's
             // rotation.
-            Instantiate(smallItems[r], smallItems_Spawners[r1].position, smallItems[r].transform.rotation);
+            Instantiate(smallItems[item], smallItems_Spawners[spawn].position, smallItems[item].transform.rotation);
         }
 
-        if (i == 1)
+        if (typeItem0 == 1)
         {
-            int r2;
-            int r3;
+            int item;
+            int spawn;
 
-            r2 = Random.Range(0, bigItems.Length);
-            r3 = Random.Range(0, bigItems_Spawners.Length);
+            item = Random.Range(0, bigItems.Length);
+            spawn = Random.Range(0, bigItems_Spawners.Length);
 
-            Instantiate(bigItems[r2], bigItems_Spawners[r3].position, bigItems_Spawners[r3].rotation);
+            Instantiate(bigItems[item], bigItems_Spawners[spawn].position, bigItems_Spawners[spawn].rotation);
         }
 
-        if (i == 2)
+        if (typeItem0 == 2)
         {
-            int r4;
-            int r5;
+            int item;
+            int spawn;
 
-            r4 = Random.Range(0, flyItems.Length);
-            r5 = Random.Range(0, flyItems_Spawners.Length);
+            item = Random.Range(0, flyItems.Length);
+            spawn = Random.Range(0, flyItems_Spawners.Length);
 
-            Instantiate(flyItems[r4], flyItems_Spawners[r5].position, flyItems_Spawners[r5].rotation);
-        }
-
-
-        if (i1 == 0)
-        {
-            int r;
-            int r1;
-
-            r = Random.Range(0, smallItems.Length);
-            r1 = Random.Range(0, smallItems_Spawners.Length);
-
-            Instantiate(smallItems[r], smallItems_Spawners[r1].position, smallItems[r].transform.rotation);
-        }
-
-        if (i1 == 1)
-        {
-            int r2;
-            int r3;
-
-            r2 = Random.Range(0, bigItems.Length);
-            r3 = Random.Range(0, bigItems_Spawners.Length);
-
-            Instantiate(bigItems[r2], bigItems_Spawners[r3].position, bigItems_Spawners[r3].rotation);
-        }
-
-        if (i1 == 2)
-        {
-            int r4;
-            int r5;
-
-            r4 = Random.Range(0, flyItems.Length);
-            r5 = Random.Range(0, flyItems_Spawners.Length);
-
-            Instantiate(flyItems[r4], flyItems_Spawners[r5].position, flyItems_Spawners[r5].rotation);
+            Instantiate(flyItems[item], flyItems_Spawners[spawn].position, flyItems_Spawners[spawn].rotation);
         }
 
 
-        if (i2 == 0)
+        if (typeItem1 == 0)
         {
-            int r;
-            int r1;
+            int item;
+            int spawn;
 
-            r = Random.Range(0, smallItems.Length);
-            r1 = Random.Range(0, smallItems_Spawners.Length);
+            item = Random.Range(0, smallItems.Length);
+            spawn = Random.Range(0, smallItems_Spawners.Length);
 
-            Instantiate(smallItems[r], smallItems_Spawners[r1].position, smallItems[r].transform.rotation);
+            Instantiate(smallItems[item], smallItems_Spawners[spawn].position, smallItems[item].transform.rotation);
         }
 
-        if (i2 == 1)
+        if (typeItem1 == 1)
         {
-            int r2;
-            int r3;
+            int item;
+            int spawn;
 
-            r2 = Random.Range(0, bigItems.Length);
-            r3 = Random.Range(0, bigItems_Spawners.Length);
+            item = Random.Range(0, bigItems.Length);
+            spawn = Random.Range(0, bigItems_Spawners.Length);
 
-            Instantiate(bigItems[r2], bigItems_Spawners[r3].position, bigItems_Spawners[r3].rotation);
+            Instantiate(bigItems[item], bigItems_Spawners[spawn].position, bigItems_Spawners[spawn].rotation);
         }
 
-        if (i2 == 2)
+        if (typeItem1 == 2)
         {
-            int r4;
-            int r5;
+            int item;
+            int spawn;
 
-            r4 = Random.Range(0, flyItems.Length);
-            r5 = Random.Range(0, flyItems_Spawners.Length);
+            item = Random.Range(0, flyItems.Length);
+            spawn = Random.Range(0, flyItems_Spawners.Length);
 
-            Instantiate(flyItems[r4], flyItems_Spawners[r5].position, flyItems_Spawners[r5].rotation);
-        }
-
-
-        if (i3 == 0)
-        {
-            int r;
-            int r1;
-
-            r = Random.Range(0, smallItems.Length);
-            r1 = Random.Range(0, smallItems_Spawners.Length);
-
-            Instantiate(smallItems[r], smallItems_Spawners[r1].position, smallItems[r].transform.rotation);
-        }
-
-        if (i3 == 1)
-        {
-            int r2;
-            int r3;
-
-            r2 = Random.Range(0, bigItems.Length);
-            r3 = Random.Range(0, bigItems_Spawners.Length);
-
-            Instantiate(bigItems[r2], bigItems_Spawners[r3].position, bigItems_Spawners[r3].rotation);
-        }
-
-        if (i3 == 2)
-        {
-            int r4;
-            int r5;
-
-            r4 = Random.Range(0, flyItems.Length);
-            r5 = Random.Range(0, flyItems_Spawners.Length);
-
-            Instantiate(flyItems[r4], flyItems_Spawners[r5].position, flyItems_Spawners[r5].rotation);
+            Instantiate(flyItems[item], flyItems_Spawners[spawn].position, flyItems_Spawners[spawn].rotation);
         }
 
 
-        if (i4 == 0)
+        if (typeItem2 == 0)
         {
-            int r;
-            int r1;
+            int item;
+            int spawn;
 
-            r = Random.Range(0, smallItems.Length);
-            r1 = Random.Range(0, smallItems_Spawners.Length);
+            item = Random.Range(0, smallItems.Length);
+            spawn = Random.Range(0, smallItems_Spawners.Length);
 
-            Instantiate(smallItems[r], smallItems_Spawners[r1].position, smallItems[r].transform.rotation);
+            Instantiate(smallItems[item], smallItems_Spawners[spawn].position, smallItems[item].transform.rotation);
         }
 
-        if (i4 == 1)
+        if (typeItem2 == 1)
         {
-            int r2;
-            int r3;
+            int item;
+            int spawn;
 
-            r2 = Random.Range(0, bigItems.Length);
-            r3 = Random.Range(0, bigItems_Spawners.Length);
+            item = Random.Range(0, bigItems.Length);
+            spawn = Random.Range(0, bigItems_Spawners.Length);
 
-            Instantiate(bigItems[r2], bigItems_Spawners[r3].position, bigItems_Spawners[r3].rotation);
+            Instantiate(bigItems[item], bigItems_Spawners[spawn].position, bigItems_Spawners[spawn].rotation);
         }
 
-        if (i4 == 2)
+        if (typeItem2 == 2)
         {
-            int r4;
-            int r5;
+            int item;
+            int spawn;
 
-            r4 = Random.Range(0, flyItems.Length);
-            r5 = Random.Range(0, flyItems_Spawners.Length);
+            item = Random.Range(0, flyItems.Length);
+            spawn = Random.Range(0, flyItems_Spawners.Length);
 
-            Instantiate(flyItems[r4], flyItems_Spawners[r5].position, flyItems_Spawners[r5].rotation);
+            Instantiate(flyItems[item], flyItems_Spawners[spawn].position, flyItems_Spawners[spawn].rotation);
+        }
+
+
+        if (typeItem3 == 0)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, smallItems.Length);
+            spawn = Random.Range(0, smallItems_Spawners.Length);
+
+            Instantiate(smallItems[item], smallItems_Spawners[spawn].position, smallItems[item].transform.rotation);
+        }
+
+        if (typeItem3 == 1)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, bigItems.Length);
+            spawn = Random.Range(0, bigItems_Spawners.Length);
+
+            Instantiate(bigItems[item], bigItems_Spawners[spawn].position, bigItems_Spawners[spawn].rotation);
+        }
+
+        if (typeItem3 == 2)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, flyItems.Length);
+            spawn = Random.Range(0, flyItems_Spawners.Length);
+
+            Instantiate(flyItems[item], flyItems_Spawners[spawn].position, flyItems_Spawners[spawn].rotation);
+        }
+
+
+        if (typeItem4 == 0)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, smallItems.Length);
+            spawn = Random.Range(0, smallItems_Spawners.Length);
+
+            Instantiate(smallItems[item], smallItems_Spawners[spawn].position, smallItems[item].transform.rotation);
+        }
+
+        if (typeItem4 == 1)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, bigItems.Length);
+            spawn = Random.Range(0, bigItems_Spawners.Length);
+
+            Instantiate(bigItems[item], bigItems_Spawners[spawn].position, bigItems_Spawners[spawn].rotation);
+        }
+
+        if (typeItem4 == 2)
+        {
+            int item;
+            int spawn;
+
+            item = Random.Range(0, flyItems.Length);
+            spawn = Random.Range(0, flyItems_Spawners.Length);
+
+            Instantiate(flyItems[item], flyItems_Spawners[spawn].position, flyItems_Spawners[spawn].rotation);
         }
 
     }
