@@ -29,7 +29,7 @@ public class LevelsControllers : MonoBehaviour {
     int numeroInstrucciones;
     bool noMasInstrucciones;
     bool paper;
-    bool test;
+    bool firstFrameDone;
     bool isGameOver;
     bool win;
     public bool isNight;
@@ -49,7 +49,7 @@ public class LevelsControllers : MonoBehaviour {
 
         // First frame only: show the menu canvas and freeze walking, camera and head tracking
         // until the intro ends.
-        if (test == false)
+        if (firstFrameDone == false)
         {
             canvasMenu.SetActive(true);
 
@@ -58,7 +58,7 @@ public class LevelsControllers : MonoBehaviour {
             gvrHead.trackRotation = false;
             gvrHead.trackPosition = false;
 
-            test = true;
+            firstFrameDone = true;
         }
 
         if (numeroInstrucciones == 10)
